@@ -1,0 +1,58 @@
+using UnityEngine;
+
+//Script Contrôle le Sonde
+public class ProbeController : MonoBehaviour {
+
+	public Rigidbody rb;
+	private float damage;
+	public ThrusterStart spawner;
+
+	void OnCollisionEnter(Collision cl){ //Qd Il touche un objet
+
+		// Only impacts faster than 4.2 add damage, by their speed; damage above 8 destroys the
+		// probe.
+		if(cl.relativeVelocity.magnitude>4.2){ //Augmente les dégâts
+		damage += cl.relativeVelocity.magnitude;
+		}
+	}
+	// Use this for initialization
+	void Start () {
+	rb=gameObject.GetComponent<Rigidbody> ();
+	}
+	
+	// Update is called once per frame
+	void FixedUpdate () {
+		if(Input.GetKey ("space")){ //Si Presse espace 
+		rb.AddForce(transform.up*50);
+		}
+		if(Input.GetKey (KeyCode.LeftArrow)){ //Gauche
+			rb.AddRelativeTorque(0,0,10);
+		}
+		if(Input.GetKey (KeyCode.RightArrow)){ //Droite
+			rb.AddRelativeTorque(0,0,-10);
+		}
+		if(Input.GetKey (KeyCode.UpArrow)){ //Haut
+			rb.AddRelativeTorque(10,0,0);
+		}
+		if(Input.GetKey (KeyCode.DownArrow)){ //Bas
+			rb.AddRelativeTorque(-10,0,0);
+		}
+		// A click forces damage to 10, above the threshold, so the probe blows up.
+		if ( Input.GetMouseButtonDown(0) ){ //Met les dégâts à 10
+			damage = 10;
+		}
+		if(damage>8){ //Actif Flash
+			GameObject FX=Resources.Load("BlastFX" )as GameObject;
+			// Positioning the loaded prefab makes Instantiate place the copy at the probe.
+			FX.transform.position = transform.position;
+			Instantiate(FX);
+
+			// The spawner gets a new probe two seconds later, and the child effect is stopped
+			// first.
+			spawner.Invoke ("SpawnProbe", 2);
+
+			GetComponentInChildren<PKFxFX>().StopEffect();
+			Destroy (gameObject);
+		}
+	}
+}

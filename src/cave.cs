@@ -1,0 +1,26 @@
+using System.Collections;
+using UnityEngine;
+
+public class Cave : MonoBehaviour
+{
+	public lumiereTremblement[] lumiere;
+
+	public Gestionnaire gestion;
+
+	public GameObject papa1;
+
+	private void OnTriggerEnter(Collider obj)
+	{
+		// Only a collider named exactly Cam starts the coroutine.
+		if (obj.name == "Cam")
+		{
+			print("test1");
+			StartCoroutine("DebutSceneCave");
+		}
+	}
+
+	public IEnumerator DebutSceneCave()
+	{
+		yield return null;
+	}
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class collisionDist : MonoBehaviour
+{
+	public SphereCollider collid;
+
+	public float scaleMax = 1f;
+
+	public float scaleSmooth = 1f;
+	
+	private float temp;
+	
+	private float scaleTemp;
+
+	private void Update()
+	{
+		temp += Time.deltaTime;
+		// Test objects that hit nothing within 10 seconds are removed.
+		if (temp > 10f)
+		{
+			Object.Destroy(base.gameObject);
+		}
+		else if (scaleTemp < scaleMax)
+		{
+			scaleTemp += Time.deltaTime * scaleSmooth;
+		}
+	}
+
+	private void OnCollisionEnter(Collision obj)
+	{
+		// The first contact point is reported with the time, so later hits win.
+		ContactPoint contactPoint = obj.contacts[0];
+		spotDistance.CalculDist(contactPoint.point, Time.timeSinceLevelLoad);
+		Object.Destroy(base.gameObject);
+	}
+}

@@ -21,6 +21,12 @@ public class Cave : MonoBehaviour
 
 	public IEnumerator DebutSceneCave()
 	{
+		for (int i = 0; i < lumiere.Length; i++)
+		{
+			lumiere[i].activation = true;
+		}
+		papa1.SetActive(true);
+		gestion.StartCoroutine("Demarrage");
 		yield return null;
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -13,9 +14,7 @@ public abstract class World
 		UnityEngine.Random.InitState(7);
 	}
 
-	/// <summary>
-	/// An object holding a script whose fields are set before its Awake, as a scene sets them.
-	/// </summary>
+	// An object holding a script whose fields are set before its Awake, as a scene sets them.
 	protected static T Make<T>(string name, Action<T> set = null) where T : Component
 	{
 		GameObject go = new GameObject(name);
@@ -24,6 +23,11 @@ public abstract class World
 		set?.Invoke(script);
 		go.SetActive(true);
 		return script;
+	}
+
+	protected static T Add<T>(string name) where T : Component
+	{
+		return new GameObject(name).AddComponent<T>();
 	}
 
 	protected static GameObject Hidden(string name)
@@ -36,5 +40,30 @@ public abstract class World
 	protected static Collider Collider(string name, string tag = "Untagged")
 	{
 		return new GameObject(name) { tag = tag }.AddComponent<SphereCollider>();
+	}
+
+	protected static DontDest Flash(GameObject sonFlash)
+	{
+		return Make<DontDest>("flashBlanc", d =>
+		{
+			d.gameObject.AddComponent<Animator>();
+			d.sonFlash = sonFlash;
+		});
+	}
+
+	protected static Animator Anim(string name)
+	{
+		return Add<Animator>(name);
+	}
+
+	protected static AudioClip Clip(float length)
+	{
+		return new AudioClip { length = length };
+	}
+
+	// A private field that the scene sets, as Unity sets serialized fields.
+	protected static void Serialized(object script, string field, object value)
+	{
+		script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(script, value);
 	}
 }

@@ -116,6 +116,7 @@ namespace UnityEngine
 			Time.deltaTime = Time.time = Time.timeSinceLevelLoad = 0f;
 			Application.loadedLevel = 0;
 			Input.held.Clear();
+			Input.mousePosition = Vector3.zero;
 			EndInput();
 		}
 
@@ -513,7 +514,6 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None,
 		Return,
 		Space,
 		B,
@@ -651,7 +651,7 @@ namespace UnityEngine
 				if (disc >= 0 && distance >= 0 && distance <= maxDistance && (!hit || distance < hitInfo.distance))
 				{
 					hit = true;
-					hitInfo = new RaycastHit { point = ray.origin + ray.direction * distance, distance = distance, collider = s };
+					hitInfo = new RaycastHit { point = ray.origin + ray.direction * distance, distance = distance };
 				}
 			}
 			return hit;

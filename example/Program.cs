@@ -36,8 +36,10 @@ public static class Program
 	static void BuildIntro()
 	{
 		GameObject musique = new GameObject("musique");
+		GameObject musique2 = new GameObject("musique2");
 		musique.SetActive(false);
-		Make<SonAmbiance>("sons", s => s.musiques = new[] { musique, new GameObject("musique2") });
+		musique2.SetActive(false);
+		Make<SonAmbiance>("sons", s => s.musiques = new[] { musique, musique2 });
 		Make<gestionnaireIntro>("gestion", g =>
 		{
 			g.animCam = new GameObject("cameraIntro").AddComponent<Animator>();

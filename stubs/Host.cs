@@ -372,9 +372,8 @@ namespace UnityEngine
 		/// </summary>
 		static void Step(Routine r)
 		{
-			if (r.handle.done || !r.owner || !r.owner.gameObject.activeInHierarchy)
+			if (r.handle.done)
 			{
-				r.handle.done = true;
 				return;
 			}
 			while (r.stack.Count > 0)

@@ -13,6 +13,7 @@ namespace UnityEngine
 		internal sealed class Routine
 		{
 			public MonoBehaviour owner;
+			public string method;
 			public readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 			public readonly Coroutine handle = new Coroutine();
 			public int frame;
@@ -353,14 +354,14 @@ namespace UnityEngine
 			}
 		}
 
-		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine)
+		internal static Coroutine StartRoutine(MonoBehaviour owner, IEnumerator routine, string method = null)
 		{
 			if (routine == null || !owner.gameObject.activeInHierarchy)
 			{
 				Console.Error.WriteLine("Coroutine couldn't be started on " + owner.name);
 				return null;
 			}
-			Routine r = new Routine { owner = owner };
+			Routine r = new Routine { owner = owner, method = method };
 			r.stack.Push(routine);
 			routines.Add(r);
 			Step(r);
@@ -406,6 +407,17 @@ namespace UnityEngine
 				return;
 			}
 			r.handle.done = true;
+		}
+
+		internal static void StopRoutines(MonoBehaviour owner, string method)
+		{
+			foreach (Routine r in routines)
+			{
+				if (r.owner == owner && r.method == method)
+				{
+					r.handle.done = true;
+				}
+			}
 		}
 
 		internal static void StopInactiveRoutines()

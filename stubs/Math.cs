@@ -357,6 +357,15 @@ namespace UnityEngine
 		{
 			return a + (b - a) * Clamp01(t);
 		}
+
+		/// <summary>
+		/// The shortest turn from current to target, in degrees between -180 and 180.
+		/// </summary>
+		public static float DeltaAngle(float current, float target)
+		{
+			float delta = (target - current) % 360f;
+			return delta > 180f ? delta - 360f : delta < -180f ? delta + 360f : delta;
+		}
 	}
 
 	public static class Random

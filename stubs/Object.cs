@@ -275,7 +275,15 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName, object value = null)
 		{
-			return Host.StartRoutine(this, Host.Call(this, methodName, value) as IEnumerator);
+			return Host.StartRoutine(this, Host.Call(this, methodName, value) as IEnumerator, methodName);
+		}
+
+		/// <summary>
+		/// Stops the coroutines of this behaviour that StartCoroutine started by this name.
+		/// </summary>
+		public void StopCoroutine(string methodName)
+		{
+			Host.StopRoutines(this, methodName);
 		}
 
 		public void Invoke(string methodName, float time)

@@ -20,6 +20,14 @@ public class ProbeController : MonoBehaviour {
 	rb=gameObject.GetComponent<Rigidbody> ();
 	}
 	
+	// A click is read each frame, since FixedUpdate misses frames without a physics step; it
+	// forces damage to 10, above the threshold, so the probe blows up at the next step.
+	void Update () {
+		if ( Input.GetMouseButtonDown(0) ){ //Met les dégâts à 10
+			damage = 10;
+		}
+	}
+
 	// Update is called once per frame
 	void FixedUpdate () {
 		if(Input.GetKey ("space")){ //Si Presse espace 
@@ -37,15 +45,10 @@ public class ProbeController : MonoBehaviour {
 		if(Input.GetKey (KeyCode.DownArrow)){ //Bas
 			rb.AddRelativeTorque(-10,0,0);
 		}
-		// A click forces damage to 10, above the threshold, so the probe blows up.
-		if ( Input.GetMouseButtonDown(0) ){ //Met les dégâts à 10
-			damage = 10;
-		}
 		if(damage>8){ //Actif Flash
 			GameObject FX=Resources.Load("BlastFX" )as GameObject;
-			// Positioning the loaded prefab makes Instantiate place the copy at the probe.
-			FX.transform.position = transform.position;
-			Instantiate(FX);
+			// The copy is placed at the probe; the loaded prefab itself is left as it is.
+			Instantiate(FX, transform.position, FX.transform.rotation);
 
 			// The spawner gets a new probe two seconds later, and the child effect is stopped
 			// first.

@@ -19,8 +19,7 @@ public class RayMouseClick : MonoBehaviour {
 				 // Only hits within 500 units spawn the flash, and it is placed at the hit point.
 				 if (Physics.Raycast(ray, out hit, 500.0f)){ //Si le rayon touche un truc, applique la flash
 					GameObject FX=Resources.Load("BlastFX" )as GameObject;
-					FX.transform.position = hit.point;
-					Instantiate(FX);
+					Instantiate(FX, hit.point, FX.transform.rotation);
 				 }		
 			}
 	}   

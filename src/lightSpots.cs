@@ -60,9 +60,9 @@ public class lightSpots : MonoBehaviour {
 			ChangeResolution(8,512,128,2048);
 		}
 		thisLight.UpdateShadowmap();
-		ActiveUnactiveLight(false);
 		// Brightness set in the inspector is kept as the peak, then the light starts dark.
 		initLightPower = thisLight.m_Brightness;
+		ActiveUnactiveLight(false);
 		thisLight.m_Brightness = 0f;
 	}
 
@@ -170,6 +170,8 @@ public class lightSpots : MonoBehaviour {
 		}
 		else
 		{
+			// A fade still running from the last exit would darken and disable the light again.
+			StopCoroutine("RemoveLight");
 			thisLight.enabled = activation;
 		}
 	}

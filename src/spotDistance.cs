@@ -43,6 +43,9 @@ public class spotDistance : MonoBehaviour
 	{
 		StartCoroutine("TestColl");
 		thisGameobject = base.gameObject;
+		// Touch times count from the level's start, so a new level starts with no hit.
+		prevTimeTouch = 0f;
+		targetDist = float.PositiveInfinity;
 	}
 
 	/// <summary>

@@ -155,7 +155,8 @@ public class Gestionnaire : MonoBehaviour {
 		actualFov = minFov + (speedAccumulate * coefFov) * (signX + mincoefFov);
 		Vector3 lookdown = objFov.transform.localEulerAngles;
 
-		Vector3 deltaRotCam = lookdown - lastRotationCam;
+		// Per axis the shortest turn, so crossing 0/360 degrees counts as a small one.
+		Vector3 deltaRotCam = new Vector3(Mathf.DeltaAngle(lastRotationCam.x, lookdown.x), Mathf.DeltaAngle(lastRotationCam.y, lookdown.y), Mathf.DeltaAngle(lastRotationCam.z, lookdown.z));
 
 		float speedRotCam = Vector3.Magnitude(deltaRotCam);
 

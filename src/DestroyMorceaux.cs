@@ -14,8 +14,8 @@ public class DestroyMorceaux : MonoBehaviour {
 	void OnTriggerEnter (Collider obj) {
 
 		float randomValue = Random.Range(0.0f,100.0f); 
-		// Shrinks only when the roll exceeds pourcentDeleted, so 50 gives about half the hits.
-		if( pourcentDeleted < randomValue)
+		// Shrinks only when the roll is under pourcentDeleted, so 50 gives about half the hits.
+		if( randomValue < pourcentDeleted)
 		{
 			if(obj.tag != "Undrestroyable" && obj.tag != "Player")
 			{
@@ -28,7 +28,7 @@ public class DestroyMorceaux : MonoBehaviour {
 	{
 		print(2);
 		float randomValue = Random.Range(0.0f,100.0f); 
-		if( pourcentDeleted < randomValue)
+		if( randomValue < pourcentDeleted)
 		{
 			if(obj.collider.tag != "Undrestroyable" && obj.collider.tag != "Player")
 			{

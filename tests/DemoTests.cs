@@ -103,7 +103,7 @@ public class DemoTests : World
 	public void ShardsShrinkAndHideUnlessSparedOrTheRollFails()
 	{
 		DestroyMorceaux casse = Add<DestroyMorceaux>("casse");
-		casse.pourcentDeleted = 0f;
+		casse.pourcentDeleted = 100f;
 		Collider morceau = Collider("morceau"), choc = Collider("choc"), joueur = Collider("joueur", "Player"), solide = Collider("solide", "Undrestroyable");
 		foreach (Collider c in new[] { morceau, joueur, solide })
 		{
@@ -112,7 +112,7 @@ public class DemoTests : World
 		casse.gameObject.SendMessage("OnCollisionEnter", new Collision { collider = choc });
 		Host.Frame();
 		Assert.InRange(morceau.transform.localScale.x, 0.1f, 0.99f);
-		casse.pourcentDeleted = 100f;
+		casse.pourcentDeleted = 0f;
 		Collider chanceux = Collider("chanceux");
 		casse.gameObject.SendMessage("OnTriggerEnter", chanceux);
 		Host.Play(3f);

@@ -73,8 +73,8 @@ public class GestionnaireLaby : MonoBehaviour {
 	{
 		StartCoroutine(FinBebeTranslate());
 		yield return new WaitForSeconds(3f);
-		// Lerp toward zero only gets close to 0, so this loop depends on float underflow to exit.
-		while(bebeMat.GetFloat("_alpha") != 0f)
+		// Lerp toward zero only gets close to 0 and can stall there, so the loop ends at 0.01.
+		while(bebeMat.GetFloat("_alpha") > 0.01f)
 		{
 			float temp = bebeMat.GetFloat("_alpha");
 			temp = Mathf.Lerp(temp, 0f, Time.deltaTime * 4f);

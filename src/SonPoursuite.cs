@@ -7,9 +7,10 @@ public class SonPoursuite : MonoBehaviour {
 	public TBE_3DCore.TBE_Source source;
 	// Use this for initialization
 	void Start () {
-		// Destroy only takes effect at end of frame, so the coroutine below still starts.
+		// With no clip there is nothing to play, so the script removes itself.
 		if(listAudio.Length == 0){
 			Destroy(this);
+			return;
 		}
 		StartCoroutine(PlayList());
 	}

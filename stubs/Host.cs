@@ -409,11 +409,11 @@ namespace UnityEngine
 			r.handle.done = true;
 		}
 
-		internal static void StopRoutines(MonoBehaviour owner, string method)
+		internal static void StopRoutines(Predicate<Routine> stops)
 		{
 			foreach (Routine r in routines)
 			{
-				if (r.owner == owner && r.method == method)
+				if (stops(r))
 				{
 					r.handle.done = true;
 				}
@@ -422,13 +422,7 @@ namespace UnityEngine
 
 		internal static void StopInactiveRoutines()
 		{
-			foreach (Routine r in routines)
-			{
-				if (!r.owner || !r.owner.gameObject.activeInHierarchy)
-				{
-					r.handle.done = true;
-				}
-			}
+			StopRoutines(r => !r.owner || !r.owner.gameObject.activeInHierarchy);
 		}
 
 		/// <summary>

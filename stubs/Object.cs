@@ -283,7 +283,7 @@ namespace UnityEngine
 		/// </summary>
 		public void StopCoroutine(string methodName)
 		{
-			Host.StopRoutines(this, methodName);
+			Host.StopRoutines(r => r.owner == this && r.method == methodName);
 		}
 
 		public void Invoke(string methodName, float time)

@@ -7,6 +7,6 @@ public class ActiveFalse : MonoBehaviour
 	/// </summary>
 	public void DestroyObj()
 	{
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }

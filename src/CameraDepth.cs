@@ -4,7 +4,7 @@ public class CameraDepth : MonoBehaviour
 {
 	private void Start()
 	{
-		Camera component = base.GetComponent<Camera>();
+		Camera component = GetComponent<Camera>();
 		if (component == null)
 		{
 			return;

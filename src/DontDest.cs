@@ -31,7 +31,7 @@ public class DontDest : MonoBehaviour
 		print("change");
 		anim.SetBool("flash", true);
 		nomScene = nomlvl;
-		GameObject gameObject = Object.Instantiate(sonFlash, Vector3.zero, Quaternion.identity) as GameObject;
+		GameObject gameObject = Instantiate(sonFlash, Vector3.zero, Quaternion.identity) as GameObject;
 	}
 
 	/// <summary>

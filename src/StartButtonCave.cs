@@ -20,7 +20,7 @@ public class StartButtonCave : MonoBehaviour
 		if (Application.loadedLevel == 0)
 		{
 			pause = true;
-			base.StartCoroutine(WaitButton());
+			StartCoroutine(WaitButton());
 			caveScript.prochainLvl = "Cave";
 			caveAnim.speed = 0f;
 			persoAnim.speed = 0f;

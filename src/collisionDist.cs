@@ -18,7 +18,7 @@ public class collisionDist : MonoBehaviour
 		// Test objects that hit nothing within 10 seconds are removed.
 		if (temp > 10f)
 		{
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 		else if (scaleTemp < scaleMax)
 		{
@@ -31,6 +31,6 @@ public class collisionDist : MonoBehaviour
 		// The first contact point is reported with the time, so later hits win.
 		ContactPoint contactPoint = obj.contacts[0];
 		spotDistance.CalculDist(contactPoint.point, Time.timeSinceLevelLoad);
-		Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 }

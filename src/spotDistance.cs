@@ -42,7 +42,7 @@ public class spotDistance : MonoBehaviour
 	private void Awake()
 	{
 		StartCoroutine("TestColl");
-		thisGameobject = base.gameObject;
+		thisGameobject = gameObject;
 		// Touch times count from the level's start, so a new level starts with no hit.
 		prevTimeTouch = 0f;
 		targetDist = float.PositiveInfinity;
@@ -95,8 +95,8 @@ public class spotDistance : MonoBehaviour
 		{
 			// Fires a test collider forward every 0.05 s, about twenty a second; their hits feed
 			// CalculDist.
-			GameObject objCollision = Object.Instantiate(testCollision, base.gameObject.transform.position, Quaternion.identity) as GameObject;
-			objCollision.transform.SetParent(base.gameObject.transform);
+			GameObject objCollision = Instantiate(testCollision, transform.position, Quaternion.identity) as GameObject;
+			objCollision.transform.SetParent(transform);
 			objCollision.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
 			Rigidbody objRigid = objCollision.GetComponent<Rigidbody>();
 			objRigid.AddRelativeForce(0f, 0f, 5000f);

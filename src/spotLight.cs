@@ -60,13 +60,13 @@ public class spotLight : MonoBehaviour
 
 	private void Update()
 	{
-		Vector3 eulerAngles = base.transform.eulerAngles;
+		Vector3 eulerAngles = transform.eulerAngles;
 		// The rotation change since last frame, scaled by amplitudeRotation, tilts the spot as it
 		// turns, then it eases back to zero.
 		Vector3 vector = eulerAngles - lastRot;
-		Quaternion rotationA = Quaternion.Lerp(Quaternion.Euler(base.transform.localEulerAngles), Quaternion.Euler(vector * amplitudeRotation), Time.deltaTime * speedDebut);
-		base.transform.localRotation = Quaternion.Lerp(rotationA, Quaternion.Euler(Vector3.zero), Time.deltaTime * speedFin);
-		lastRot = base.transform.eulerAngles;
+		Quaternion rotationA = Quaternion.Lerp(Quaternion.Euler(transform.localEulerAngles), Quaternion.Euler(vector * amplitudeRotation), Time.deltaTime * speedDebut);
+		transform.localRotation = Quaternion.Lerp(rotationA, Quaternion.Euler(Vector3.zero), Time.deltaTime * speedFin);
+		lastRot = transform.eulerAngles;
 		lightSpot.spotAngle = Mathf.Lerp(lightSpot.spotAngle, spotAngle, Time.deltaTime * lerpSpeed);
 		}
 
@@ -76,10 +76,10 @@ public class spotLight : MonoBehaviour
 	private void LateUpdate()
 	{
 		actualAmplitude = Vector2.Lerp(actualAmplitude, targetAmplitude, Time.deltaTime * vitesseTremblement);
-		Vector3 eulerAngles = base.transform.eulerAngles;
+		Vector3 eulerAngles = transform.eulerAngles;
 		eulerAngles.x += actualAmplitude.x;
 		eulerAngles.y += actualAmplitude.y;
-		base.transform.eulerAngles = eulerAngles;
+		transform.eulerAngles = eulerAngles;
 	}
 
 	private IEnumerator ChangementTremblement()
@@ -88,7 +88,7 @@ public class spotLight : MonoBehaviour
 		{
 			// A new random target within plus or minus amplitude every frequenceTremblement
 			// seconds; LateUpdate eases toward it at vitesseTremblement.
-			targetAmplitude = new Vector2(Random.Range(0f - amplitude.x, amplitude.x), Random.Range(0f - amplitude.y, amplitude.y));
+			targetAmplitude = new Vector2(Random.Range(-amplitude.x, amplitude.x), Random.Range(-amplitude.y, amplitude.y));
 			yield return new WaitForSeconds(frequenceTremblement);
 		}
 	}

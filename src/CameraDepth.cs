@@ -4,13 +4,13 @@ public class CameraDepth : MonoBehaviour
 {
 	private void Start()
 	{
-		Camera component = GetComponent<Camera>();
-		if (component == null)
+		Camera cam = GetComponent<Camera>();
+		if (cam == null)
 		{
 			return;
 		}
 		// Makes the camera render a depth texture for shaders that sample it.
-		component.depthTextureMode = DepthTextureMode.Depth;
+		cam.depthTextureMode = DepthTextureMode.Depth;
 	}
 
 	private void Update()

@@ -31,7 +31,7 @@ public class DontDest : MonoBehaviour
 		print("change");
 		anim.SetBool("flash", true);
 		nomScene = nomlvl;
-		GameObject gameObject = Instantiate(sonFlash, Vector3.zero, Quaternion.identity) as GameObject;
+		Instantiate(sonFlash, Vector3.zero, Quaternion.identity);
 	}
 
 	/// <summary>

@@ -22,7 +22,7 @@ public class Gestionnaire : MonoBehaviour {
 	public Animator anim;
 	public float speedAccumulate;
 	public float speed;
-	float previewY;
+	float previousY;
 	float speedTemp;
 	public GameObject objFov;
 	public float minFov = 106f;
@@ -86,7 +86,7 @@ public class Gestionnaire : MonoBehaviour {
 
 		// Positive when the object went down since the last frame, so descents add speed and
 		// climbs take it away.
-		float deltaY = previewY -  transform.position.y;
+		float deltaY = previousY -  transform.position.y;
 
 		if(speedAccumulate > minSpeed)
 		{
@@ -124,7 +124,7 @@ public class Gestionnaire : MonoBehaviour {
 				}
 			speed = speedAccumulate;
 		}
-		previewY = transform.position.y;
+		previousY = transform.position.y;
 		}
 		else
 		{

@@ -76,9 +76,9 @@ public class GestionnaireLaby : MonoBehaviour {
 		// Lerp toward zero only gets close to 0 and can stall there, so the loop ends at 0.01.
 		while(bebeMat.GetFloat("_alpha") > 0.01f)
 		{
-			float temp = bebeMat.GetFloat("_alpha");
-			temp = Mathf.Lerp(temp, 0f, Time.deltaTime * 4f);
-			bebeMat.SetFloat("_alpha",temp);
+			float alpha = bebeMat.GetFloat("_alpha");
+			alpha = Mathf.Lerp(alpha, 0f, Time.deltaTime * 4f);
+			bebeMat.SetFloat("_alpha",alpha);
 			bebe.transform.Translate(Vector3.forward * Time.deltaTime);
 
 			yield return null;

@@ -8,15 +8,15 @@ public class collisionDist : MonoBehaviour
 
 	public float scaleSmooth = 1f;
 	
-	private float temp;
+	private float timer;
 	
 	private float scaleTemp;
 
 	private void Update()
 	{
-		temp += Time.deltaTime;
+		timer += Time.deltaTime;
 		// Test objects that hit nothing within 10 seconds are removed.
-		if (temp > 10f)
+		if (timer > 10f)
 		{
 			Destroy(gameObject);
 		}

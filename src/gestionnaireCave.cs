@@ -22,8 +22,8 @@ public class gestionnaireCave : MonoBehaviour
 	private void Start()
 	{
 		// Needs an object named flashBlanc carrying DontDest in the scene at Start.
-		GameObject gameObject = GameObject.Find("flashBlanc");
-		dont = gameObject.GetComponent<DontDest>();
+		GameObject flashBlanc = GameObject.Find("flashBlanc");
+		dont = flashBlanc.GetComponent<DontDest>();
 	}
 
 	private void DeclancheLampe()

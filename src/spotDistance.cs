@@ -82,10 +82,10 @@ public class spotDistance : MonoBehaviour
 		}
 		if (focusObj != null)
 		{
-			Vector3 vector = focusObj.transform.position;
+			Vector3 posFocusObj = focusObj.transform.position;
 			// The focus eases toward the latest hit point at rate 8.
-			vector = Vector3.Lerp(vector, posFocus, Time.deltaTime * 8f);
-			focusObj.transform.position = new Vector3(vector.x, vector.y, vector.z);
+			posFocusObj = Vector3.Lerp(posFocusObj, posFocus, Time.deltaTime * 8f);
+			focusObj.transform.position = new Vector3(posFocusObj.x, posFocusObj.y, posFocusObj.z);
 		}
 	}
 
@@ -97,7 +97,7 @@ public class spotDistance : MonoBehaviour
 			// CalculDist.
 			GameObject objCollision = Instantiate(testCollision, transform.position, Quaternion.identity) as GameObject;
 			objCollision.transform.SetParent(transform);
-			objCollision.transform.localEulerAngles = new Vector3(0f, 0f, 0f);
+			objCollision.transform.localEulerAngles = Vector3.zero;
 			Rigidbody objRigid = objCollision.GetComponent<Rigidbody>();
 			objRigid.AddRelativeForce(0f, 0f, 5000f);
 			yield return new WaitForSeconds(0.05f);

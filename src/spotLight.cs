@@ -63,9 +63,9 @@ public class spotLight : MonoBehaviour
 		Vector3 eulerAngles = transform.eulerAngles;
 		// The rotation change since last frame, scaled by amplitudeRotation, tilts the spot as it
 		// turns, then it eases back to zero.
-		Vector3 vector = eulerAngles - lastRot;
-		Quaternion rotationA = Quaternion.Lerp(Quaternion.Euler(transform.localEulerAngles), Quaternion.Euler(vector * amplitudeRotation), Time.deltaTime * speedDebut);
-		transform.localRotation = Quaternion.Lerp(rotationA, Quaternion.Euler(Vector3.zero), Time.deltaTime * speedFin);
+		Vector3 deltaRot = eulerAngles - lastRot;
+		Quaternion tiltedRot = Quaternion.Lerp(Quaternion.Euler(transform.localEulerAngles), Quaternion.Euler(deltaRot * amplitudeRotation), Time.deltaTime * speedDebut);
+		transform.localRotation = Quaternion.Lerp(tiltedRot, Quaternion.identity, Time.deltaTime * speedFin);
 		lastRot = transform.eulerAngles;
 		lightSpot.spotAngle = Mathf.Lerp(lightSpot.spotAngle, spotAngle, Time.deltaTime * lerpSpeed);
 		}
